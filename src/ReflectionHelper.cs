@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+/// <summary>
+/// Helper for .Net reflection methods
+/// </summary>
+public class ReflectionHelper
+{
+    /// <summary>
+    /// Get all hard classes inherited from the given type
+    /// </summary>
+    public static List<Type> GetConcreteClassList(Type type)
+    {
+        List<Assembly> assemblyList = AppDomain.CurrentDomain.GetAssemblies().ToList();
+        // This scans every type in every loaded assembly, so it is slow. GetTypes throws
+        // ReflectionTypeLoadException if any type in an assembly cannot be loaded.
+        List<Type> allTypeList = assemblyList.SelectMany(aAssembly => aAssembly.GetTypes()).ToList();
+        List<Type> result =
+            allTypeList.FindAll(aType => type.IsAssignableFrom(aType) && aType.IsClass && !aType.IsAbstract).ToList();
+        return result;
+    }
+
+    /// <summary>
+    /// Get all hard classes inherited from the given type,
+    /// and the way to construct their instance
+    /// </summary>
+    public static List<T> GetConcreteClassInstanceList<T>()
+    {
+        List<Type> concreteClassList = GetConcreteClassList(typeof(T));
+        List<T> result = new List<T>();
+
+        concreteClassList.ForEach(aType =>
+        {
+            // Each found type needs a public parameterless constructor. Otherwise GetConstructor
+            // returns null and Invoke throws.
+            result.Add((T)aType.GetConstructor(Type.EmptyTypes).Invoke(null));
+        });
+
+        return result;
+    }
+}
