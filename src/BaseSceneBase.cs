@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTables;
 
 public class BaseSceneBase : SceneRoot {
 
@@ -26,6 +25,9 @@ public class BaseSceneBase : SceneRoot {
 			var username = Config.AppShortDescription+" "+playerDataManager.playerIdNameCode;
 			SlackUtil.instance.username = username;
 		};
+
+		MigrationManager.instance.MigrateIfNeeded();
+		CrashReportingHelper.Init();
 	}
 
 	/// <summary>

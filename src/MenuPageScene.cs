@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
-using UnityEngine.UI.Extensions;
 
 public class MenuPageScene : PageSceneRoot {
 

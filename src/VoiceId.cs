@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTables;
 
 public class VoiceId : SoundId {
 	/// <summary>

@@ -1,0 +1,6 @@
+/// <summary>
+/// APIレスポンスのresult部分
+/// </summary>
+public class ApiResult : DataObject
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// idを持つデータ
+/// </summary>
+public interface Identifiable
+{
+	int id { get; }
+}

@@ -1,0 +1,35 @@
+using System;
+using DG.Tweening;
+using UnityEngine;
+
+/// <summary>
+/// フェードして表示・非表示されるシールド。終わったらコールバックを呼ぶ
+/// </summary>
+[RequireComponent(typeof(CanvasGroup))]
+public class ShieldPanel : BaseScript {
+
+	private const float FadeTime = 0.2f;
+
+	private CanvasGroup canvasGroup { get { return gameObject.SafeGetComponent<CanvasGroup>(); } }
+
+	public void Show(Action onComplete = null) {
+		if (!gameObject.activeSelf) {
+			canvasGroup.alpha = 0;
+			gameObject.SetActive(true);
+		}
+		Fade(1, onComplete);
+	}
+
+	public void Hide(Action onComplete = null) {
+		Fade(0, () => {
+			gameObject.SetActive(false);
+			onComplete.Call();
+		});
+	}
+
+	private void Fade(float alpha, Action onComplete) {
+		DOTween.To(() => canvasGroup.alpha, aAlpha => canvasGroup.alpha = aAlpha, alpha, FadeTime)
+			.SetEase(Ease.Linear)
+			.OnComplete(() => onComplete.Call());
+	}
+}

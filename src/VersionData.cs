@@ -1,0 +1,6 @@
+/// <summary>
+/// APIレスポンスのversion部分
+/// </summary>
+public class VersionData : DataObject
+{
+}
