@@ -102,7 +102,7 @@ public static class SceneBuilders
     static void BuildSuperMessageWindowScene()
     {
         var root = new GameObject("SuperMessageWindowScene");
-        Add<SuperMessageWindowScene>(root, "titleText", Label(root, "TitleText", string.Empty), "messageText", Label(root, "MessageText", string.Empty),
+        Add<SuperMessageWindowScene>(root, "titleText", Label(root, "WindowTitleText", string.Empty), "messageText", Label(root, "WindowMessageText", string.Empty),
             "buttonGrid", ButtonGrid(root, "WindowButton"));
     }
 
@@ -112,9 +112,7 @@ public static class SceneBuilders
         var iconButton = Child(hud, "IconButton");
         var panel = Add<DemoSceneHUDPanel>(hud, "iconRawImage", iconButton.AddComponent<RawImage>(), "titleText", Label(hud, "TitleText", string.Empty));
         ClickTarget(hud, "IconButton", panel, "OnClickIcon", iconButton);
-        var back = ClickTarget(hud, "BackButton", panel, "OnClickBack");
-        back.AddComponent<ButtonSoundCancel>();
-        Label(back, "BackLabel", "Back");
+        Label(ClickTarget(hud, "BackButton", panel, "OnClickBack"), "BackLabel", "Back");
     }
 
     // ------------------------------------------------------------------ parts

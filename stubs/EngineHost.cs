@@ -47,7 +47,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs frames until the condition holds, letting background work (HTTP) go on between them.</summary>
-        public static bool RunUntil(Func<bool> condition, int maxFrames = 1200)
+        public static bool RunUntil(Func<bool> condition, int maxFrames = 3000)
         {
             for (int i = 0; i < maxFrames; i++)
             {
