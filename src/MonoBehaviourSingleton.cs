@@ -10,11 +10,4 @@ public abstract class MonoBehaviourSingleton<T> : BaseScript where T : MonoBehav
 		base.Awake();
 		_instance = (T)this;
 	}
-
-	public override void OnDestroy() {
-		base.OnDestroy();
-		if (_instance == this) {
-			_instance = null;
-		}
-	}
 }

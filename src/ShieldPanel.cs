@@ -5,7 +5,6 @@ using UnityEngine;
 /// <summary>
 /// フェードして表示・非表示されるシールド。終わったらコールバックを呼ぶ
 /// </summary>
-[RequireComponent(typeof(CanvasGroup))]
 public class ShieldPanel : BaseScript {
 
 	private const float FadeTime = 0.2f;

@@ -38,24 +38,11 @@ namespace UnityEngine
 
     public class AudioClip : Object
     {
-        public int channels { get; internal set; }
-        public int frequency { get; internal set; }
-        public int samples { get; internal set; }
-        public float length { get { return frequency == 0 ? 0 : (float)samples / frequency; } }
-
-        /// <summary>A clip from PCM WAV bytes, or null when they are not a WAV file.</summary>
+        /// <summary>A clip from WAV bytes, or null when they are not a WAV file.</summary>
         internal static AudioClip FromWav(string name, byte[] bytes)
         {
-            if (bytes == null || bytes.Length < 44 || Encoding.ASCII.GetString(bytes, 0, 4) != "RIFF") return null;
-            int channels = BitConverter.ToInt16(bytes, 22), bits = BitConverter.ToInt16(bytes, 34);
-            int dataSize = BitConverter.ToInt32(bytes, 40);
-            return new AudioClip
-            {
-                name = name,
-                channels = channels,
-                frequency = BitConverter.ToInt32(bytes, 24),
-                samples = bits * channels == 0 ? 0 : dataSize / (bits / 8 * channels),
-            };
+            bool isWav = bytes != null && bytes.Length >= 12 && Encoding.ASCII.GetString(bytes, 0, 4) == "RIFF" && Encoding.ASCII.GetString(bytes, 8, 4) == "WAVE";
+            return isWav ? new AudioClip { name = name } : null;
         }
     }
 
@@ -93,7 +80,6 @@ namespace UnityEngine
             }
         }
 
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
     }
 
     public class AssetBundle : Object
@@ -138,8 +124,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-
         public void PlayOneShot(AudioClip clip)
         {
             EngineHost.Ask("PlayOneShot " + (clip == null ? "null" : clip.name));

@@ -519,7 +519,7 @@ namespace UnityEngine
 
         internal static void CancelInvoke(MonoBehaviour owner, string methodName)
         {
-            invokes.RemoveAll(i => ReferenceEquals(i.Key, owner) && (methodName == null || i.Value.Key == methodName));
+            invokes.RemoveAll(i => ReferenceEquals(i.Key, owner) && i.Value.Key == methodName);
         }
 
         static void RunInvokes()

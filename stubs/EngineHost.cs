@@ -107,7 +107,7 @@ namespace UnityEngine
         static bool Deliver<T>(GameObject target, Action<T, PointerEventData> send)
         {
             if (target == null || !target.activeInHierarchy) return false;
-            var data = new PointerEventData { pointerPress = target };
+            var data = new PointerEventData();
             for (var t = target.transform; t != null; t = t.parent)
             {
                 var handlers = t.gameObject.components.Where(c => c is T && !c.isDestroyed && (!(c is Behaviour b) || b.isActiveAndEnabled)).ToList();

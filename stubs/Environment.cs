@@ -35,11 +35,11 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
+    public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android, LinuxEditor }
 
     public enum SystemLanguage { English, Japanese, Korean, Chinese, French, German, Spanish, Unknown }
 
-    public enum ThreadPriority { Low, BelowNormal, Normal, High }
+    public enum ThreadPriority { Low, Normal }
 
     public static class Application
     {
@@ -156,7 +156,7 @@ namespace UnityEngine
         public static int captureFramerate { get; set; }
     }
 
-    public enum KeyCode { None, Escape, Return, Space }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
@@ -302,11 +302,8 @@ namespace UnityEngine
 
         public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
         public static void SetString(string key, string value) { Set(key, value); }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
-        public static bool HasKey(string key) { lock (values) return values.ContainsKey(key); }
         public static void DeleteKey(string key) { lock (values) values.Remove(key); }
         public static void DeleteAll() { lock (values) values.Clear(); }
         public static void Save() { }

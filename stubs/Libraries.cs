@@ -98,9 +98,6 @@ namespace MiniJSON
                 case double d:
                     writer.WriteNumberValue(d);
                     break;
-                case decimal m:
-                    writer.WriteNumberValue(m);
-                    break;
                 case IConvertible number when value.GetType().IsPrimitive:
                     writer.WriteNumberValue(number.ToInt64(CultureInfo.InvariantCulture));
                     break;
@@ -120,7 +117,7 @@ namespace DG.Tweening
 
     public delegate void TweenCallback();
 
-    public enum Ease { Unset, Linear, OutQuad }
+    public enum Ease { Linear, OutQuad }
 
     public abstract class Tween
     {

@@ -41,8 +41,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object obj)
         {
-            var go = obj as GameObject ?? (obj as Component)?.gameObject;
-            Engine.MoveToDontDestroyOnLoad(go.transform.root.gameObject);
+            Engine.MoveToDontDestroyOnLoad(((GameObject)obj).transform.root.gameObject);
         }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
@@ -68,8 +67,6 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         internal bool isPrefab;
         internal SceneData sceneData;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, Engine.sceneForNewObjects) { }
 
@@ -177,13 +174,9 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
 
-        public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
-
         public T[] GetComponents<T>() { return gameObjectRef.GetComponents<T>(); }
 
         public T GetComponentInChildren<T>() { return gameObjectRef.GetComponentInChildren<T>(); }
-
-        public T[] GetComponentsInChildren<T>() { return gameObjectRef.GetComponentsInChildren<T>(); }
 
         public T GetComponentInParent<T>() { return gameObjectRef.GetComponentInParent<T>(); }
 
@@ -221,8 +214,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
 
         public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
     }
 
     public class Transform : Component, IEnumerable
@@ -230,17 +221,11 @@ namespace UnityEngine
         internal Transform parentRef;
         internal readonly List<Transform> children = new List<Transform>();
 
-        public Vector3 localPosition;
-
-        public Vector3 localScale = Vector3.one;
-
         public Transform parent { get { return parentRef; } set { SetParent(value); } }
 
         public Transform root { get { return parentRef == null ? this : parentRef.root; } }
 
         public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform newParent) { SetParent(newParent, true); }
 

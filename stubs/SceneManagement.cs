@@ -17,8 +17,7 @@ namespace UnityEngine.SceneManagement
         public int buildIndex { get { return data == null ? -1 : data.buildIndex; } }
         public bool isLoaded { get { return data != null && data.isLoaded; } }
         public int rootCount { get { return data == null ? 0 : data.roots.Count; } }
-        public int handle { get { return data == null ? 0 : data.handle; } }
-        public bool IsValid() { return data != null; }
+        internal int handle { get { return data == null ? 0 : data.handle; } }
         public GameObject[] GetRootGameObjects() { return data.roots.Where(r => !r.isDestroyed).ToArray(); }
     }
 
@@ -29,8 +28,6 @@ namespace UnityEngine.SceneManagement
         public static int sceneCountInBuildSettings { get { return Engine.builders.Count; } }
 
         public static Scene GetActiveScene() { return new Scene(Engine.activeScene); }
-
-        public static Scene GetSceneAt(int index) { return new Scene(Engine.loadedScenes[index]); }
 
         public static Scene[] GetAllScenes() { return Engine.loadedScenes.Select(s => new Scene(s)).ToArray(); }
 

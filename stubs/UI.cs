@@ -87,10 +87,7 @@ namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour { }
 
-    public class PointerEventData
-    {
-        public GameObject pointerPress { get; set; }
-    }
+    public class PointerEventData { }
 
     public interface IEventSystemHandler { }
 
@@ -133,13 +130,11 @@ namespace UnityEngine.UI
     {
         public class ButtonClickedEvent : Events.UnityEvent { }
 
-        public bool interactable = true;
-
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
 
         public void OnPointerClick(PointerEventData eventData)
         {
-            if (isActiveAndEnabled && interactable) onClick.Invoke();
+            if (isActiveAndEnabled) onClick.Invoke();
         }
     }
 

@@ -37,8 +37,6 @@ namespace UnityEngine
             this.y = y;
         }
 
-        public static Vector2 zero { get { return new Vector2(0, 0); } }
-
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y); }
     }
 
@@ -54,8 +52,6 @@ namespace UnityEngine
         }
 
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-
-        public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 

@@ -21,8 +21,6 @@ namespace UnityEngine
 
         public WWW(string url) : this(url, null, null) { }
 
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -86,7 +84,7 @@ namespace UnityEngine
         public string url { get; private set; }
         public bool isDone { get { return done; } }
         public string error { get; private set; }
-        public byte[] bytes { get; private set; } = new byte[0];
+        byte[] bytes = new byte[0];
         public Dictionary<string, string> responseHeaders { get; private set; } = new Dictionary<string, string>();
         public ThreadPriority threadPriority { get; set; } = ThreadPriority.Normal;
 
