@@ -9,6 +9,8 @@ public class ShieldPanel : BaseScript {
 
 	private const float FadeTime = 0.2f;
 
+	private Tween fadeTween;
+
 	private CanvasGroup canvasGroup { get { return gameObject.SafeGetComponent<CanvasGroup>(); } }
 
 	public void Show(Action onComplete = null) {
@@ -26,8 +28,14 @@ public class ShieldPanel : BaseScript {
 		});
 	}
 
+	/// <summary>
+	/// 途中のフェードは止めて、最後に呼ばれた表示・非表示を優先する
+	/// </summary>
 	private void Fade(float alpha, Action onComplete) {
-		DOTween.To(() => canvasGroup.alpha, aAlpha => canvasGroup.alpha = aAlpha, alpha, FadeTime)
+		if (fadeTween != null) {
+			fadeTween.Kill();
+		}
+		fadeTween = DOTween.To(() => canvasGroup.alpha, aAlpha => canvasGroup.alpha = aAlpha, alpha, FadeTime)
 			.SetEase(Ease.Linear)
 			.OnComplete(() => onComplete.Call());
 	}

@@ -235,6 +235,12 @@ namespace DG.Tweening
         /// <summary>Tweens play from their creation, so this only confirms it.</summary>
         public static T Play<T>(this T tween) where T : Tween { return tween; }
     }
+
+    public static class TweenExtensions
+    {
+        /// <summary>Stops the tween where it is; its OnComplete is not called.</summary>
+        public static void Kill(this Tween tween) { DOTween.active.Remove(tween); }
+    }
 }
 
 public interface IInfiniteScrollSetup
