@@ -32,6 +32,7 @@ public class NORRENIASceneManager : MonoBehaviourSingleton<NORRENIASceneManager>
 	private readonly List<Type> pageSceneHistory = new List<Type>();
 	private readonly List<WindowSceneRoot> windowSceneList = new List<WindowSceneRoot>();
 	private bool isWaitingStartScene;
+	private bool isLoadingScene;
 
 	private static LoadingManager loadingManager { get { return LoadingManager.instance; } }
 	private static ShieldManager shieldManager { get { return ShieldManager.instance; } }
@@ -139,11 +140,17 @@ public class NORRENIASceneManager : MonoBehaviourSingleton<NORRENIASceneManager>
 	}
 
 	/// <summary>
-	/// クラス名のシーンを追加で読み込み、そのルートにあるクラスを返す
+	/// クラス名のシーンを追加で読み込み、そのルートにあるクラスを返す。
+	/// 読み込みは一つずつ行い、同じシーンを続けて開いてもそれぞれが自分の読み込んだシーンを取る
 	/// </summary>
 	private IEnumerator LoadSceneCo(Type sceneRootType, Action<SceneRoot> onLoaded) {
+		while (isLoadingScene) {
+			yield return null;
+		}
+		isLoadingScene = true;
 		SceneManager.LoadScene(sceneRootType.Name, LoadSceneMode.Additive);
 		yield return null;
+		isLoadingScene = false;
 
 		Scene scene = SceneManager.GetAllScenes().Last(aScene => aScene.name == sceneRootType.Name);
 		onLoaded(scene.GetRootGameObjects().Select(aRoot => aRoot.GetComponent(sceneRootType)).First(aRoot => aRoot != null) as SceneRoot);
