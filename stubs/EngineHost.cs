@@ -20,6 +20,7 @@ namespace UnityEngine
         public static void Reset()
         {
             Engine.Reset();
+            PlayerPrefs.KeepInMemory();
             lock (asked) asked.Clear();
         }
 

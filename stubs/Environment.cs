@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -286,12 +287,33 @@ namespace UnityEngine
         public static long GetTotalUnusedReservedMemory() { return Math.Max(0, Environment.WorkingSet - GC.GetTotalMemory(false)); }
     }
 
-    /// <summary>Kept in memory for the run.</summary>
+    /// <summary>
+    /// Kept in memory; Save writes them to PlayerPrefs.json under persistentDataPath, which the next
+    /// start reads. After the host's Reset they are kept in memory alone, and no file is read or written.
+    /// </summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        static string file = Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+        static Dictionary<string, object> loaded;
 
-        static PlayerPrefs() { Engine.reset += DeleteAll; }
+        static Dictionary<string, object> values { get { return loaded ??= Load(); } }
+
+        static Dictionary<string, object> Load()
+        {
+            var result = new Dictionary<string, object>();
+            if (file == null || !File.Exists(file)) return result;
+            foreach (var pair in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)))
+            {
+                result[pair.Key] = pair.Value.ValueKind == JsonValueKind.Number ? pair.Value.GetInt32() : (object)pair.Value.GetString();
+            }
+            return result;
+        }
+
+        internal static void KeepInMemory()
+        {
+            file = null;
+            loaded = new Dictionary<string, object>();
+        }
 
         static T Get<T>(string key, T defaultValue)
         {
@@ -305,7 +327,10 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Set(key, value); }
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void DeleteKey(string key) { lock (values) values.Remove(key); }
-        public static void DeleteAll() { lock (values) values.Clear(); }
-        public static void Save() { }
+
+        public static void Save()
+        {
+            lock (values) if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(values));
+        }
     }
 }
