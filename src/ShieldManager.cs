@@ -1,12 +1,14 @@
+using UnityEngine;
+
 /// <summary>
 /// 入力を遮るシールドを管理する。ウィンドウの後ろのシールドと、全体を覆う透明なシールドがある
 /// </summary>
 public class ShieldManager : MonoBehaviourSingleton<ShieldManager> {
 
-	[UnityEngine.SerializeField]
+	[SerializeField]
 	private ShieldPanel clearSuperShield = null;
 
-	[UnityEngine.SerializeField]
+	[SerializeField]
 	private ShieldPanel windowBackShield = null;
 
 	public bool isEnableWindowBackShield {

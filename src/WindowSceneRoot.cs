@@ -9,7 +9,7 @@ public abstract class WindowSceneRoot : SceneRoot {
 
 	protected Action onCloseAction;
 
-	internal void Open(SceneParams sceneParams) {
+	public void Open(SceneParams sceneParams) {
 		_sceneParams = sceneParams;
 		SetupParam();
 	}
