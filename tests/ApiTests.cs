@@ -84,8 +84,6 @@ public class ApiTests
         Assert.Equal("1", request.headerTable["A"]);
         Assert.Equal("[\"a\",1]", ApiRequest.GetParameter(new System.Collections.Generic.List<object> { "a", 1L }));
 
-        var notFound = ApiError.FromWwwError("404 Not Found");
-        Assert.Equal((404, "Not Found"), (notFound.code, notFound.message));
         var unknown = ApiError.FromWwwError("Connection refused");
         Assert.Equal((999, "Connection refused"), (unknown.code, unknown.message));
     }

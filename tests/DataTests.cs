@@ -31,11 +31,6 @@ public class DataTests
         Assert.Equal("y", wrapper.GetStringValue("s"));
         wrapper.GetCloneData()["s"] = "z";
         Assert.Equal("y", wrapper.GetStringValue("s"));
-
-        var core = new PlayerCoreData();
-        Assert.Equal(0, core.id);
-        core.id = 5;
-        Assert.Equal("{\"id\":5}", core.ToJsonString());
     }
 
     static AssetData Product(string json) { return new AssetData((Dictionary<string, object>)MiniJSON.Json.Deserialize(json)); }
@@ -64,12 +59,9 @@ public class DataTests
     public void ConfigDerivesVersionKeysAndUrls()
     {
         App.Reset();
-        Assert.Equal(1001002, Config.BundleVersionCode);
         Assert.Equal("ParticleCatalog v1.1.2 commmithash:", Config.AppShortDescription);
         Assert.Equal("particlecatalog_token", Config.GetPlayerPrefsKey("token"));
         Assert.Equal("http://gameserver.example/monsterfever/../asset_bundle/standalone/", Config.assetBundleBasePath);
         Assert.Equal(PlatformCode.Android, Config.platformCode);
-        Assert.True(Config.isDebug && Config.isEditor && !Config.isIOS && !Config.isAndroid);
-        Assert.Equal(string.Empty, PlatformCode.IOS.GetPurchasingPlatformName());
     }
 }

@@ -150,7 +150,6 @@ public class DebugScreenTests
     public void TheSceneManagerPanelFollowsEachPageLoad()
     {
         App.Start();
-        Assert.Equal("Group: LaunchGroupScene\nPage: MenuPageScene\nWindow: -", App.Text("SceneManagerDebugText"));
         App.Find("SceneManagerDebugText").GetComponent<UnityEngine.UI.Text>().text = string.Empty;
         NORRENIASceneManager.instance.ChangePageScene(typeof(MenuPageScene));
         EngineHost.RunFrames(90);

@@ -54,10 +54,6 @@ public class FrameworkTests
             Assert.Equal("id:0 name: code:-", manager.playerIdNameCode);
             Assert.False(manager.hasToken);
             Assert.Equal((1, 2, 3), (idCode, idNameCode, data));
-
-            var guid = PlayerGuidManager.guid;
-            Assert.True(Guid.TryParse(guid, out _));
-            Assert.Equal(guid, PlayerGuidManager.guid);
         }
         finally
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.CrashLog;
@@ -62,6 +63,61 @@ public class SceneFlowTests
         Assert.Equal("BaseScene", SceneManager.GetActiveScene().name);
         EngineHost.RunFrames(3);
         Assert.Equal("FireDemo", SceneManager.GetActiveScene().name);
+    }
+
+    static string RunExample(string dataHome, string input)
+    {
+        var start = new System.Diagnostics.ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "ParticleCatalog.Example.dll"))
+        {
+            RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
+        };
+        start.Environment["XDG_DATA_HOME"] = dataHome;
+        using (var process = System.Diagnostics.Process.Start(start))
+        {
+            process.BeginErrorReadLine();
+            process.StandardInput.Write(input);
+            process.StandardInput.Close();
+            var output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
+    }
+
+    [Fact]
+    public void TheAdCountCarriesAcrossRestarts()
+    {
+        var dataHome = Directory.CreateTempSubdirectory().FullName;
+        try
+        {
+            var tapAndBack = "click AssetDataIcon 1\nclick BackButton\n";
+            Assert.DoesNotContain("Advertisement.Show", RunExample(dataHome, tapAndBack + tapAndBack + tapAndBack));
+            Assert.Contains("asked: Advertisement.Show video", RunExample(dataHome, tapAndBack));
+        }
+        finally
+        {
+            Directory.Delete(dataHome, true);
+        }
+    }
+
+    [Fact]
+    public void WindowsOpenedTogetherOrFromAnotherWindowKeepTheirOwnSceneAndShield()
+    {
+        App.Start();
+        SystemMessageWindow.Open("First", "1", "A");
+        SystemMessageWindow.Open("Second", "2", "B", () => SystemMessageWindow.Open("Third", "3", "C"));
+        EngineHost.RunFrames(30);
+        Assert.Equal(new[] { "First 1 A", "Second 2 B" },
+            Enumerable.Range(0, 2).Select(i => App.Text("WindowTitleText", i) + " " + App.Text("WindowMessageText", i) + " " + App.Text("WindowButtonLabel", i)));
+        Assert.Null(App.Find("WindowButtonLabel", 2));
+
+        App.Tap("WindowButton00", 0, 30);
+        Assert.Equal("Second", App.Text("WindowTitleText"));
+        App.Tap("WindowButton00", 0, 30);
+        Assert.Equal("Third", App.Text("WindowTitleText"));
+        Assert.True(ShieldManager.instance.isEnableWindowBackShield);
+        App.Escape();
+        Assert.Null(sceneManager.currentWindowScene);
+        Assert.Equal(0, App.Count("Quit"));
     }
 
     [Fact]
@@ -238,7 +294,6 @@ public class SceneFlowTests
         EngineHost.SetField(button, "labelText", go.AddComponent<Text>());
         var onClick = go.AddComponent<Button>().onClick;
         for (int i = 0; i < listeners; i++) EngineHost.AddPersistentListener(onClick, button, "OnClick");
-        onClick.AddListener(() => { });
         return button;
     }
 

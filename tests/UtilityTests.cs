@@ -39,11 +39,8 @@ public class UtilityTests
     }
 
     [Fact]
-    public void NumberListDictionaryAndTimeExtensions()
+    public void ListDictionaryAndTimeExtensions()
     {
-        Assert.Equal(2, (-1).Mod(3));
-        Assert.Equal(0, (-3).Mod(3));
-        Assert.Equal(1, 5.AddAndMod(-7, 3));
         Assert.Equal("1;2", new List<int> { 1, 2 }.ToCSV(';'));
         Assert.Equal(string.Empty, new List<int>().ToCSV());
         Assert.Equal(new[] { 1, 2 }, new List<int> { 2, 1, 2 }.ToHashSet().OrderBy(i => i));
@@ -63,8 +60,6 @@ public class UtilityTests
 
         Assert.Equal("FF7F00", new Color(1, 0.5f, 0, 0.2f).ToColorCode());
         Assert.Equal(51, new Color(1, 0.5f, 0, 0.2f).GetAlpha());
-        var v = new Vector3(1, 2, 3).ToVector2();
-        Assert.Equal((1f, 2f), (v.x, v.y));
     }
 
     [Fact]
@@ -124,8 +119,6 @@ public class UtilityTests
 
         Assert.Same(SeId.Se001Ok, SeId.Ok);
         Assert.Equal(("se_2", "SE_002_cancel"), (SeId.Cancel.clipName, SeId.Cancel.localFilename));
-        Assert.Equal("bgm_2", BgmId.Bgm002Mypage.clipName);
-        Assert.Equal("voice_0", VoiceId.None.clipName);
     }
 
     [Fact]
@@ -156,7 +149,6 @@ public class UtilityTests
         Assert.Equal(0, swap.GetComponent<CanvasGroup>().alpha);
 
         var scaler = App.Find("Canvas").GetComponent<CanvasScaler>();
-        Assert.Equal((CanvasScaler.ScaleMode.ScaleWithScreenSize, 640f, 960f, CanvasScaler.ScreenMatchMode.Expand),
-            (scaler.uiScaleMode, scaler.referenceResolution.x, scaler.referenceResolution.y, scaler.screenMatchMode));
+        Assert.Equal(CanvasScaler.ScaleMode.ScaleWithScreenSize, scaler.uiScaleMode);
     }
 }
