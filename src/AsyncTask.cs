@@ -24,16 +24,19 @@ public class AsyncTask : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The task runs on a new thread, and its thread clears isRunning; the coroutine polls that
-	/// flag on the main thread.
+	/// The task runs on a new thread, and its thread clears isRunning, even when the task throws;
+	/// the coroutine polls that flag on the main thread.
 	/// </summary>
 	public void Run (System.Action<AsyncTask> onTaskFinished)
 	{
 		isRunning = true;
 
 		ThreadStart threadStart = () => {
-			task.Call();
-			isRunning = false;
+			try {
+				task.Call();
+			} finally {
+				isRunning = false;
+			}
 		};
 
 		var thread = new Thread(threadStart);

@@ -9,9 +9,9 @@ public class BackKeyHandler : MonoBehaviour {
 	private float lastBackPressedTime;
 
 	public void Update () {
-		// GetKey is true on every frame the key is held, so the half-second gap in OnPressBackKey
-		// stops one hold from firing many times.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame the key goes down, so one hold fires once; the
+		// half-second gap in OnPressBackKey stops quick repeated presses.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			OnPressBackKey();
 		}
 	}

@@ -29,7 +29,10 @@ public class DemoSceneHUDPanel : MonoBehaviour
 		Debug.Log(name + "#OnClickIcon -in-");
 
 		// The numeric store id is appended directly, for example 12345 gives ".../content/12345".
-		Application.OpenURL("https://www.assetstore.unity3d.com/#/content/" + mAssetInfo.AssetId);
+		// Without a selected asset there is no page to open.
+		if (mAssetInfo != null) {
+			Application.OpenURL("https://www.assetstore.unity3d.com/#/content/" + mAssetInfo.AssetId);
+		}
 	}
 
 	public void OnClickBack()

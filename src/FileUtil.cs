@@ -31,10 +31,16 @@ public class FileUtil
         // CreateText creates the file or truncates an existing one, so the previous content is
         // replaced.
         StreamWriter writer = fileInfo.CreateText();
-        // 파일을 쓴다.
-        writer.Write(text);
-        // 쓰기 종료
-        writer.Close();
+        try
+        {
+            // 파일을 쓴다.
+            writer.Write(text);
+        }
+        finally
+        {
+            // 쓰기 종료
+            writer.Close();
+        }
     }
 
     /// <summary>
@@ -54,10 +60,16 @@ public class FileUtil
         {
             // 파일에서 텍스트를 읽어 올 수 있으면 읽어온다.
             StreamReader reader = fileInfo.OpenText();
-            // Only a missing file falls back to the default. Read errors on an existing file throw
-            // from here.
-            result = reader.ReadToEnd();
-            reader.Close();
+            try
+            {
+                // Only a missing file falls back to the default. Read errors on an existing file
+                // throw from here, after the reader is closed.
+                result = reader.ReadToEnd();
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
 
         return result;

@@ -14,9 +14,13 @@ public class ReflectionHelper
     public static List<Type> GetConcreteClassList(Type type)
     {
         List<Assembly> assemblyList = AppDomain.CurrentDomain.GetAssemblies().ToList();
-        // This scans every type in every loaded assembly, so it is slow. GetTypes throws
-        // ReflectionTypeLoadException if any type in an assembly cannot be loaded.
-        List<Type> allTypeList = assemblyList.SelectMany(aAssembly => aAssembly.GetTypes()).ToList();
+        // This scans every type in every loaded assembly, so it is slow. Where some types of an
+        // assembly cannot be loaded, the ones that can are kept.
+        List<Type> allTypeList = assemblyList.SelectMany(aAssembly =>
+        {
+            try { return aAssembly.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { return e.Types.Where(aType => aType != null).ToArray(); }
+        }).ToList();
         List<Type> result =
             allTypeList.FindAll(aType => type.IsAssignableFrom(aType) && aType.IsClass && !aType.IsAbstract).ToList();
         return result;

@@ -27,9 +27,20 @@ public abstract class SceneManagerDebugPanel : BaseScript
     public override void Start()
     {
         base.Start();
-        // Subscribed here and never removed, so the manager keeps a reference after this panel is
-        // destroyed.
+        // Subscribed here and removed in OnDestroy, so the manager drops this panel with it.
         sceneManager.onFinishLoading += OnFinishLoading;
+    }
+
+    /// <summary>
+    /// Stops following the scene manager's loads.
+    /// </summary>
+    public override void OnDestroy()
+    {
+        if (sceneManager != null)
+        {
+            sceneManager.onFinishLoading -= OnFinishLoading;
+        }
+        base.OnDestroy();
     }
 
     /// <summary>

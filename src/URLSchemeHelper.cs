@@ -104,9 +104,9 @@ public class URLSchemeHelper
                 AndroidJavaObject _activityObj = _ajc.GetStatic<AndroidJavaObject>("currentActivity");
                 DebugScreen.Log("currentActivityObj=" + _activityObj.Call<String>("toString"));
 
-                // Replaces the activity's intent so a later GetURLScheme call doesn't read the
-                // same link again.
-                AndroidJavaObject _setIntentObj = _activityObj.Call<AndroidJavaObject>("setIntent", (object[])null);
+                // Replaces the activity's intent with an empty one so a later GetURLScheme call
+                // doesn't read the same link again.
+                _activityObj.Call("setIntent", new AndroidJavaObject("android.content.Intent"));
             }
             catch
             {

@@ -27,5 +27,6 @@ public class WWWImageLoader : MonoBehaviourSingleton<WWWImageLoader> {
         {
 			onComplete.Call(null);
 		}
+		www.Dispose();
 	}
 }

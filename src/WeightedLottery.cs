@@ -8,7 +8,7 @@ using UnityEngine;
 public class WeightedLottery<T>
 {
   // 抽選情報
-  readonly SortedDictionary<object, int> data = new SortedDictionary<object, int>();
+  readonly Dictionary<object, int> data = new Dictionary<object, int>();
 
   public WeightedLottery(){}
 
@@ -50,8 +50,8 @@ public class WeightedLottery<T>
     int weight = 0;
     object hitKey = null;
 
-    // Keys are walked in sorted order; with weights 3 and 1, hitPos 0–2 picks the first key and 3
-    // the second.
+    // Keys are walked in the order they were added; with weights 3 and 1, hitPos 0–2 picks the
+    // first key and 3 the second.
     foreach (KeyValuePair<object, int> keyValue in this.data)
     {
       weight += keyValue.Value;

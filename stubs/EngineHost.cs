@@ -83,8 +83,8 @@ namespace UnityEngine
 
         public static void SetKey(KeyCode key, bool held)
         {
-            if (held) Input.heldKeys.Add(key);
-            else Input.heldKeys.Remove(key);
+            if (!held) Input.heldKeys.Remove(key);
+            else if (Input.heldKeys.Add(key)) Input.downFrames[key] = Time.frameCount + 1;
         }
 
         public static bool PointerDown(GameObject target)

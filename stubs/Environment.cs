@@ -162,12 +162,16 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly HashSet<KeyCode> heldKeys = new HashSet<KeyCode>();
+        internal static readonly Dictionary<KeyCode, int> downFrames = new Dictionary<KeyCode, int>();
         internal static readonly bool[] mouseButtons = new bool[3];
         static readonly string[] axes = { "Horizontal", "Vertical", "Mouse X", "Mouse Y", "Mouse ScrollWheel" };
 
-        static Input() { Engine.reset += () => { heldKeys.Clear(); Array.Clear(mouseButtons, 0, 3); }; }
+        static Input() { Engine.reset += () => { heldKeys.Clear(); downFrames.Clear(); Array.Clear(mouseButtons, 0, 3); }; }
 
         public static bool GetKey(KeyCode key) { return heldKeys.Contains(key); }
+
+        /// <summary>True only during the frame in which the key went down.</summary>
+        public static bool GetKeyDown(KeyCode key) { return downFrames.TryGetValue(key, out var frame) && frame == Time.frameCount; }
 
         public static bool GetMouseButton(int button) { return mouseButtons[button]; }
 

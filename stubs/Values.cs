@@ -144,6 +144,8 @@ namespace UnityEngine
 
         public T Call<T>(string methodName, params object[] args) { throw new InvalidOperationException(methodName); }
 
+        public void Call(string methodName, params object[] args) { throw new InvalidOperationException(methodName); }
+
         public T GetStatic<T>(string fieldName) { throw new InvalidOperationException(fieldName); }
     }
 

@@ -154,5 +154,13 @@ public class DebugScreenTests
         NORRENIASceneManager.instance.ChangePageScene(typeof(MenuPageScene));
         EngineHost.RunFrames(90);
         Assert.Equal("Group: LaunchGroupScene\nPage: MenuPageScene\nWindow: -", App.Text("SceneManagerDebugText"));
+
+        var text = App.Find("SceneManagerDebugText").GetComponent<UnityEngine.UI.Text>();
+        UnityEngine.Object.Destroy(App.Find("SceneManagerDebugPanel"));
+        EngineHost.RunFrames(1);
+        text.text = string.Empty;
+        NORRENIASceneManager.instance.ChangePageScene(typeof(MenuPageScene));
+        EngineHost.RunFrames(90);
+        Assert.Equal(string.Empty, text.text);
     }
 }

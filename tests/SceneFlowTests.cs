@@ -154,6 +154,14 @@ public class SceneFlowTests
         Assert.Equal(1, App.Count("TrackAppview BaseScene"));
         Assert.IsType<MenuPageScene>(sceneManager.currentPageScene);
         Assert.Equal(120, App.Find("Content").GetComponent<RectTransform>().anchoredPosition.y);
+
+        var logged = new List<LogType>();
+        Application.logMessageReceivedThreaded += (condition, stack, type) => logged.Add(type);
+        DataManager.SelectedAssetInfo = null;
+        SceneManager.LoadScene("SmokeDemo");
+        EngineHost.RunFrames(2);
+        App.Tap("IconButton");
+        Assert.DoesNotContain(LogType.Exception, logged);
     }
 
     [Fact]

@@ -101,6 +101,11 @@ public class UtilityTests
         Assert.All(Enumerable.Range(0, 50).Select(i => lottery.Draw()), r => Assert.Equal("b", r));
         lottery.Add("c", 2);
         Assert.Equal(new[] { "b", "c" }, Enumerable.Range(0, 200).Select(i => lottery.Draw()).Distinct().OrderBy(r => r));
+        var plainLottery = new WeightedLottery<object>();
+        var item = new object();
+        plainLottery.Add(item, 1);
+        plainLottery.Add(new object(), 0);
+        Assert.Same(item, plainLottery.Draw());
 
         App.Reset();
         var updater = new IntervalUpdater(0.05f);
