@@ -15,9 +15,9 @@ public static class AssetBundleExtensions {
 
 		// Takes the first asset path that contains "/" + bundle name + ".", e.g. bundle "hero"
 		// matches ".../hero.prefab".
-		var assetName = "/" + thisVal.name + ".";
-		var assetBundleName = thisVal.GetAllAssetNames().ToList().Find(aAssetBundleName => aAssetBundleName.Contains(assetName));
-		asset = thisVal.LoadAsset(assetBundleName);
+		var assetNamePart = "/" + thisVal.name + ".";
+		var primaryAssetName = thisVal.GetAllAssetNames().ToList().Find(aAssetName => aAssetName.Contains(assetNamePart));
+		asset = thisVal.LoadAsset(primaryAssetName);
 
 		return asset;
 	}

@@ -90,8 +90,8 @@ public class AssetData : AbsDataWrapper
 
 	string IconFilename {
 		get {
-			string[] dames = IconFileUrl.Split('/');
-			string filename = dames[dames.Length-1];
+			string[] iconFileUrlParts = IconFileUrl.Split('/');
+			string filename = iconFileUrlParts[iconFileUrlParts.Length-1];
 			// Keeps the text before the first dot: ".../12345.png" gives "12345", and "a.b.png"
 			// gives "a".
 			filename = filename.Split('.')[0];

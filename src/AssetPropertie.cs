@@ -14,9 +14,9 @@ public class AssetPropertie {
     /// <summary>
     /// By default there is no memory cache and the cache category is empty.
     /// </summary>
-    public AssetPropertie(string mameFormat, string localFolder, bool useMemCache = false, string cacheCategory = "")
+    public AssetPropertie(string nameFormat, string localFolder, bool useMemCache = false, string cacheCategory = "")
     {
-        nameFormat = mameFormat;
+        this.nameFormat = nameFormat;
         this.localFolder = localFolder;
         this.useMemCache = useMemCache;
         this.cacheCategory = cacheCategory;

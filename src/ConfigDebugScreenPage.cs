@@ -134,8 +134,8 @@ public abstract class ConfigDebugScreenPage : AbsDebugScreenPage {
 
 		// This runs only from Awake, so the list is fixed after that. Each type is created through
 		// its parameterless constructor.
-		var localeClassList = ReflectionHelper.GetConcreteClassList( typeof( IDataInspector ) );
-		foreach( var type in localeClassList )
+		var dataInspectorClassList = ReflectionHelper.GetConcreteClassList( typeof( IDataInspector ) );
+		foreach( var type in dataInspectorClassList )
 		{
 			var dataInspector = System.Activator.CreateInstance( type ) as IDataInspector;
 

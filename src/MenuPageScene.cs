@@ -54,7 +54,7 @@ public class MenuPageScene : PageSceneRoot {
 		gridContainer.RefreshAllItem();
 	}
 
-	protected AssetDataIcon GetGridCharacterIconAt(int index) {
+	protected AssetDataIcon GetGridAssetDataIconAt(int index) {
 		return gridContainer.GetItemAt(index) as AssetDataIcon;
 	}
 

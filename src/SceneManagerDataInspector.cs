@@ -22,9 +22,9 @@ public class SceneManagerDataInspector : UnityDataInspector
 			{
 				sb.Append("GetAllScenes ()").Append("\n");
 				// Every loaded scene is listed, including the active one again.
-				foreach (var scene2 in SceneManager.GetAllScenes())
+				foreach (var aScene in SceneManager.GetAllScenes())
 				{
-					sb.Append(scene2.GetShortDebugInfo()).Append("\n");
+					sb.Append(aScene.GetShortDebugInfo()).Append("\n");
 				}
 			}
 			return sb.ToString ();

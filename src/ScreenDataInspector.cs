@@ -23,8 +23,8 @@ public class ScreenDataInspector : UnityDataInspector
 			result.Append (string.Format (DataInspector.Format2, "fullScreen", Screen.fullScreen));
 			// Writes one "aResolution" row per supported resolution, so the row count depends on
 			// the device.
-			Screen.resolutions.ForEach (ar => {
-				result.Append (string.Format (DataInspector.Format2, "aResolution", ar));
+			Screen.resolutions.ForEach (aResolution => {
+				result.Append (string.Format (DataInspector.Format2, "aResolution", aResolution));
 			});
 			result.Append (string.Format (DataInspector.Format2, "orientation", Screen.orientation));
 			// Formats the array object itself; the individual entries are the rows above.

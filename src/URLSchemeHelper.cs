@@ -61,8 +61,8 @@ public class URLSchemeHelper
             try
             {
                 // activityからURLスキーム情報を取得する
-                AndroidJavaClass _ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject _activityObj = _ajc.GetStatic<AndroidJavaObject>("currentActivity");
+                AndroidJavaClass _unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                AndroidJavaObject _activityObj = _unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
                 DebugScreen.Log("currentActivityObj=" + _activityObj.Call<String>("toString"));
 
                 AndroidJavaObject _intentObj = _activityObj.Call<AndroidJavaObject>("getIntent");
@@ -100,8 +100,8 @@ public class URLSchemeHelper
             try
             {
                 // アクティビティから受け取ったインテント情報のクリア
-                AndroidJavaClass _ajc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject _activityObj = _ajc.GetStatic<AndroidJavaObject>("currentActivity");
+                AndroidJavaClass _unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                AndroidJavaObject _activityObj = _unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
                 DebugScreen.Log("currentActivityObj=" + _activityObj.Call<String>("toString"));
 
                 // Replaces the activity's intent with an empty one so a later GetURLScheme call
