@@ -66,8 +66,7 @@ public abstract class AbsDataWrapper
 	/// <param name="key">指定キー</param>
 	protected DataWrapper GetDataWrapper(string key)
 	{
-		DataWrapper dataWrapper = new DataWrapper(GetData(key));
-		return dataWrapper;
+		return new DataWrapper(GetData(key));
 	}
 
 	/// <summary>
@@ -159,7 +158,7 @@ public abstract class AbsDataWrapper
 	protected bool GetBoolValue(string key, bool defaultValue = false)
 	{
 		// Any non-zero number counts as true, so 2 is true and 0 is false.
-		return GetIntValue(key, (defaultValue ? 1 : 0)) == 0 ? false : true;
+		return GetIntValue(key, defaultValue ? 1 : 0) != 0;
 	}
 	
 	/// <summary>

@@ -48,9 +48,6 @@ public class ApiLogFileNameHelper
 
     public static string GetFileName(string url, DateTime datetime)
     {
-        // urlにドットか/が含まれている場合、アンダーバー_を入れる。:は_にしてしまうことが多いので削除
-        var fixUrl = url.Replace(".", "_").Replace("/", "_").Replace(":", string.Empty).Replace("__","_");
-
         // Throws if url is not absolute.
         var uri = new Uri(url);
 

@@ -47,9 +47,6 @@ public static class ApiLogUtil
             return;
         }
 
-        // 書き込むテキスト
-        var outputText = text;
-
         // ログファイル名
         var _todayText = DateTime.Now.ToString("yyyyMMdd_HHmmss_fff");
         // The timestamped file keeps history. The plain-named file below is overwritten each call
@@ -63,7 +60,7 @@ public static class ApiLogUtil
         string _hourilyFilePath = MasterLogFolderPath + "/" + _filename;
         string _allStackFilePath = MasterLogFolderPath + "/" + filename + ".json";
 
-        var outputTextFormatted = JsonFormatter.FormatJson(outputText);
+        var outputTextFormatted = JsonFormatter.FormatJson(text);
         WriteFile(_hourilyFilePath, outputTextFormatted);
         WriteFile(_allStackFilePath, outputTextFormatted);
     }
@@ -157,9 +154,7 @@ public static class ApiLogUtil
         // unless the name was "master".
         using (StreamReader _stream = File.OpenText( MasterLogFolderPath + "/master.json" ))
         {
-            string _jsonText = _stream.ReadToEnd();
-
-            return _jsonText;
+            return _stream.ReadToEnd();
         }
     }
 
@@ -168,9 +163,7 @@ public static class ApiLogUtil
         // Throws if the test data file does not exist.
         using (StreamReader _stream = File.OpenText(TestDataFolderPath + "/" + filename))
         {
-            string _jsonText = _stream.ReadToEnd();
-
-            return _jsonText;
+            return _stream.ReadToEnd();
         }
     }
 

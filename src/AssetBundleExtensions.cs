@@ -11,14 +11,10 @@ public static class AssetBundleExtensions {
 	/// <param name="thisVal">This value.</param>
 	public static UnityEngine.Object LoadPrimaryAsset(this AssetBundle thisVal) {
 
-		UnityEngine.Object asset = null;
-
 		// Takes the first asset path that contains "/" + bundle name + ".", e.g. bundle "hero"
 		// matches ".../hero.prefab".
 		var assetNamePart = "/" + thisVal.name + ".";
 		var primaryAssetName = thisVal.GetAllAssetNames().ToList().Find(aAssetName => aAssetName.Contains(assetNamePart));
-		asset = thisVal.LoadAsset(primaryAssetName);
-
-		return asset;
+		return thisVal.LoadAsset(primaryAssetName);
 	}
 }

@@ -65,7 +65,7 @@ public class AssetData : AbsDataWrapper
 				// Keeps the last path segment without ".unity": "Assets/Demo/Fire.unity" gives
 				// "Fire".
 				string[] demoSceneFilenames = DemoScenePath.Split('/');
-				filename = demoSceneFilenames[(demoSceneFilenames.Length-1)];
+				filename = demoSceneFilenames[demoSceneFilenames.Length-1];
 				filename = filename.Replace(".unity", string.Empty);
 			} else {
 				filename = string.Empty;
@@ -103,8 +103,7 @@ public class AssetData : AbsDataWrapper
 		get {
 			string textureFilePath = "02_Icon/" + IconFilename;
 			// Resources.Load returns null when no icon with that name exists under 02_Icon.
-			Texture texture = Resources.Load(textureFilePath) as Texture;
-			return texture;
+			return Resources.Load(textureFilePath) as Texture;
 		}
 	}
 

@@ -81,7 +81,7 @@ public class DataManager : MonoBehaviour
 				// The scene file's top level must be an array of objects.
 				List<object> dataList = (List<object>)MiniJSON.Json.Deserialize(textAsset.text);
 				foreach (object data in dataList) {
-					DemoSceneInfo demoSceneInfo = new DemoSceneInfo(((Dictionary<string, object>)data));
+					DemoSceneInfo demoSceneInfo = new DemoSceneInfo((Dictionary<string, object>)data);
 					// For duplicate ids the later entry silently replaces the earlier one.
 					_assetIdSceneNameDictionary[demoSceneInfo.AssetId] = demoSceneInfo;
 				}

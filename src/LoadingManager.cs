@@ -20,11 +20,10 @@ public class LoadingManager : MonoBehaviourSingleton<LoadingManager>
     {
         get
         {
-            List<ShieldPanel> _shieldList = new List<ShieldPanel>()
+            return new List<ShieldPanel>()
             {
                 loadingSheld , transitionShield
             };
-            return _shieldList;
         }
     }
 

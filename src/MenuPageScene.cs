@@ -41,8 +41,7 @@ public class MenuPageScene : PageSceneRoot {
 	{
 		// Items are boxed to object because the grid takes an untyped list; OnClickIcon casts them
 		// back to AssetData.
-		var list = DataManager.Instance.AssetListInfo.Results.Select(aData=>(object)aData).ToList();
-		return list;
+		return DataManager.Instance.AssetListInfo.Results.Select(aData=>(object)aData).ToList();
 	}
 
 	protected void ReloadDataList() {

@@ -21,9 +21,7 @@ public class ReflectionHelper
             try { return aAssembly.GetTypes(); }
             catch (ReflectionTypeLoadException e) { return e.Types.Where(aType => aType != null).ToArray(); }
         }).ToList();
-        List<Type> result =
-            allTypeList.FindAll(aType => type.IsAssignableFrom(aType) && aType.IsClass && !aType.IsAbstract).ToList();
-        return result;
+        return allTypeList.FindAll(aType => type.IsAssignableFrom(aType) && aType.IsClass && !aType.IsAbstract);
     }
 
     /// <summary>

@@ -19,13 +19,11 @@ public class SceneManagerDataInspector : UnityDataInspector
 			sb.Append ("GetActiveScene ()").Append("\n");
 			sb.Append(SceneManager.GetActiveScene().GetDebugInfo());
 			
+			sb.Append("GetAllScenes ()").Append("\n");
+			// Every loaded scene is listed, including the active one again.
+			foreach (var aScene in SceneManager.GetAllScenes())
 			{
-				sb.Append("GetAllScenes ()").Append("\n");
-				// Every loaded scene is listed, including the active one again.
-				foreach (var aScene in SceneManager.GetAllScenes())
-				{
-					sb.Append(aScene.GetShortDebugInfo()).Append("\n");
-				}
+				sb.Append(aScene.GetShortDebugInfo()).Append("\n");
 			}
 			return sb.ToString ();
 		}

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 public static class StringExtensions_VersionCode {
 
 	public static int ToVersionCode(this string thisVal) {
-		var versionCode = GetVersionCode(thisVal);
-		return versionCode;
+		return GetVersionCode(thisVal);
 	}
 
 	// 2.3.16 -> 2003016
