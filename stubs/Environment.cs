@@ -168,8 +168,6 @@ namespace UnityEngine
 
         static Input() { Engine.reset += () => { heldKeys.Clear(); downFrames.Clear(); Array.Clear(mouseButtons, 0, 3); }; }
 
-        public static bool GetKey(KeyCode key) { return heldKeys.Contains(key); }
-
         /// <summary>True only during the frame in which the key went down.</summary>
         public static bool GetKeyDown(KeyCode key) { return downFrames.TryGetValue(key, out var frame) && frame == Time.frameCount; }
 
